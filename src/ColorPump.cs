@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ColorPump : MonoBehaviour
+{
+	public Color currentColor;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IColorComparison
+{
+	Color currentColor { get; }
+}
