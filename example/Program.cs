@@ -1,4 +1,4 @@
-// Plays Unity's part: drags sideways, lets go, and reports the contact with the bump.
+// Plays Unity's part: drags, lets go, and reports the contact with the bump.
 using System;
 using UnityEngine;
 

@@ -147,6 +147,7 @@ public class Player : Singleton<Player>, IColorComparison
 		}
 		else
 		{
+			lastMousePos = Vector3.zero;
 			if (body.velocity.y > CameraController.instance.body.velocity.y)
 				return;
 				
@@ -172,6 +173,7 @@ public class Player : Singleton<Player>, IColorComparison
 				// Detached first so the effect keeps playing after the player object is
 				// deactivated below.
 				deathFx.transform.parent = null;
+				deathFx.transform.position = transform.position;
 				deathFx.Play();
 				UI.instance.GameOver();
 				gameObject.SetActive(false);

@@ -1,4 +1,4 @@
-// Stand-in for Unity: what the scripts call, and Scene, which runs the frames.
+// Stand-in for Unity; Scene runs the frames.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

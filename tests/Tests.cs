@@ -32,11 +32,10 @@ public class Tests
 	[Fact]
 	public void DragSteers()
 	{
-		Input.mouseButton = true;
 		foreach (var x in new[] { 10, 20, -1, 50 })
 		{
 			Input.mousePosition = new(x, 0);
-			Input.mouseButtonUp = x < 0;
+			Input.mouseButton = x > 0;
 			frames(1);
 		}
 		Input.mouseButton = false;
